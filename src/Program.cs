@@ -1,0 +1,22 @@
+using GALREVAN.NewsMng.Business;
+using GALREVAN.PortalModules.News.Components;
+using GALREVAN.PortalModules.News.Models;
+using Microsoft.AspNetCore.Mvc;
+
+var builder = WebApplication.CreateBuilder(args);
+builder.Services.AddControllersWithViews();
+Func<IServiceProvider, JsonNewsService> news = services => new(Path.Combine(builder.Environment.ContentRootPath, builder.Configuration["NewsDataFile"]));
+builder.Services.AddSingleton<IArticleService>(news);
+builder.Services.AddSingleton<ICategoryService>(news);
+var app = builder.Build();
+app.MapControllers();
+app.Run();
+
+public class SearchController : Controller
+{
+	[HttpGet("/")]
+	public IActionResult Index(NewSearchViewModel model)
+	{
+		return ViewComponent(typeof(SearchNewsComponent), new { model });
+	}
+}
