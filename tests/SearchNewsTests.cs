@@ -11,5 +11,6 @@ public class SearchNewsTests
 		Assert.Contains("Harbour bridge reopens", page);
 		Assert.DoesNotContain("Harbour plan", page);
 		Assert.DoesNotContain("Harbour festival", page);
+		Assert.Contains("Found: 1<", page);
 	}
 }

@@ -81,7 +81,7 @@ namespace GALREVAN.PortalModules.News.Components
 				skipCount = (page - 1) * 10;
 			}
 			var contentsdfsd = content.Skip(skipCount).Take(10);
-			var hehe = new NewsResultViewModel(contentsdfsd, result.TotalRecords, model, resultCategory.Content, page, totalPage);
+			var hehe = new NewsResultViewModel(contentsdfsd, contentsCount, model, resultCategory.Content, page, totalPage);
 			var view = "~/Views/PortalModules/SearchNews/SearchNews.cshtml";
 			return View(view, hehe);
 		}
