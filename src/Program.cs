@@ -4,10 +4,9 @@ using GALREVAN.PortalModules.News.Models;
 using Microsoft.AspNetCore.Mvc;
 
 var builder = WebApplication.CreateBuilder(args);
-builder.Services.AddControllersWithViews();
-Func<IServiceProvider, JsonNewsService> news = services => new(Path.Combine(builder.Environment.ContentRootPath, builder.Configuration["NewsDataFile"]));
-builder.Services.AddSingleton<IArticleService>(news);
-builder.Services.AddSingleton<ICategoryService>(news);
+builder.Services.AddMvc();
+var news = new JsonNewsService(Path.Combine(builder.Environment.ContentRootPath, builder.Configuration["NewsDataFile"]));
+builder.Services.AddSingleton<IArticleService>(news).AddSingleton<ICategoryService>(news);
 var app = builder.Build();
 app.MapControllers();
 app.Run();

@@ -1,18 +1,16 @@
-// Stand-in for the news management back end's models (GALREVAN.Framework and
-// GALREVAN.NewsMng.Business.Models), which can't be had here: only what the search uses.
+// Stand-in for the news management back end's models.
 namespace GALREVAN.Framework.Entities.Enums
 {
 	public enum StatusEnum
 	{
-		Draft,
 		Approve,
+		Draft,
 	}
 
 	public enum ContentTypeEnum
 	{
 		News = 1,
 		Video,
-		Photo,
 	}
 }
 

@@ -1,8 +1,7 @@
+using GALREVAN.NewsMng.Business.Models;
+
 namespace GALREVAN.PortalModules.News.Models
 {
-	/// <summary>
-	/// What a reader searches for, bound from the query string.
-	/// </summary>
 	public class NewSearchViewModel
 	{
 		public int Page { get; set; }
@@ -11,4 +10,6 @@ namespace GALREVAN.PortalModules.News.Models
 		public string ArticleType { get; set; }
 		public string Category { get; set; }
 	}
+
+	public record NewsResultViewModel(IEnumerable<ArticleResponseModel> Articles, int Total, NewSearchViewModel Search, List<CategoryResponseModel> Categories, int Page, int TotalPage);
 }
