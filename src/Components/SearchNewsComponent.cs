@@ -3,7 +3,6 @@ using Microsoft.Extensions.Configuration;
 using GALREVAN.NewsMng.Business;
 using GALREVAN.PortalModules.News.Models;
 using System.Net;
-using static System.Net.Mime.MediaTypeNames;
 
 namespace GALREVAN.PortalModules.News.Components
 {
