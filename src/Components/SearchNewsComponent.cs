@@ -79,10 +79,10 @@ namespace GALREVAN.PortalModules.News.Components
 				// list.
 				skipCount = (page - 1) * 10;
 			}
-			var contentsdfsd = content.Skip(skipCount).Take(10);
-			var hehe = new NewsResultViewModel(contentsdfsd, contentsCount, model, resultCategory.Content, page, totalPage);
+			var pageContent = content.Skip(skipCount).Take(10);
+			var viewModel = new NewsResultViewModel(pageContent, contentsCount, model, resultCategory.Content, page, totalPage);
 			var view = "~/Views/PortalModules/SearchNews/SearchNews.cshtml";
-			return View(view, hehe);
+			return View(view, viewModel);
 		}
 
 		public List<NewsMng.Business.Models.ArticleResponseModel> filterDate(string value, List<NewsMng.Business.Models.ArticleResponseModel> articles)
